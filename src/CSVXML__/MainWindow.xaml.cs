@@ -72,7 +72,7 @@ namespace CSVXML分割
             // Must run before GetEncoding("Shift_JIS"), which .NET 8 does not provide without this
             // provider.
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-            StreamReader sr = new StreamReader(CSVPath.Text, Encoding.GetEncoding("Shift_JIS"));
+            using StreamReader sr = new StreamReader(CSVPath.Text, Encoding.GetEncoding("Shift_JIS"));
 
             int i = 0;
             int s = 0;  //抽出したいレコードはどこか？
