@@ -119,9 +119,9 @@ namespace CSVXML分割
             //郵便番号のインスタンスを保持するList
             List<ZipData> zipDatas = new List<ZipData>();
             //郵便番号を都道府県ごとに区分する辞書
-            Dictionary<string, List<ZipData>> _citizipds = new Dictionary<string, List<ZipData>>();
+            Dictionary<string, List<ZipData>> zipDatasByPref = new Dictionary<string, List<ZipData>>();
             //郵便番号を上2桁ごとに区分する辞書
-            Dictionary<string, List<ZipData>> _siczipns = new Dictionary<string, List<ZipData>>();
+            Dictionary<string, List<ZipData>> zipDatasByZipTop2 = new Dictionary<string, List<ZipData>>();
             XmlSerializer write_serializer; //Listを出力するシリアルライザ
 
             //辞書に都道府県を登録しておく
@@ -129,12 +129,12 @@ namespace CSVXML分割
             {
                 // Every prefecture key exists up front, so each prefecture file is written even
                 // with no records.
-                _citizipds[pref] = new List<ZipData>();
+                zipDatasByPref[pref] = new List<ZipData>();
             }
             for(int i=0; i <=99; i++)
             {
                 // D2 pads to two digits, giving keys "00" to "99" (5 becomes "05").
-                _siczipns[i.ToString("D2")] = new List<ZipData>();
+                zipDatasByZipTop2[i.ToString("D2")] = new List<ZipData>();
             }
 
 
@@ -157,10 +157,10 @@ namespace CSVXML分割
             foreach (ZipData zd in zipDatas)
             {
                 // Any failure here happens before files are written.
-                _citizipds[zd.Pref].Add(zd);
+                zipDatasByPref[zd.Pref].Add(zd);
                 // A Zip shorter than two characters throws here, as does a prefix that is not two
                 // digits.
-                _siczipns[zd.Zip.Substring(0, 2)].Add(zd);
+                zipDatasByZipTop2[zd.Zip.Substring(0, 2)].Add(zd);
             }
 
 
@@ -172,14 +172,14 @@ namespace CSVXML分割
                 {
                     using (var csv = new CsvWriter(sw, conf))
                     {
-                        csv.WriteRecords(_citizipds[pref]);
+                        csv.WriteRecords(zipDatasByPref[pref]);
                     }
                 }
                 //XMLシリアライズによる書き込み
                 using (var sw = new System.IO.StreamWriter(filePathW + "\\" + pref + ".xml"))
                 {
                     //書き込みリストシリアライズ
-                    write_serializer.Serialize(sw, _citizipds[pref]);
+                    write_serializer.Serialize(sw, zipDatasByPref[pref]);
                 }
             }
 
@@ -190,14 +190,14 @@ namespace CSVXML分割
                 {
                     using (var csv = new CsvWriter(sw, conf))
                     {
-                        csv.WriteRecords(_siczipns[i.ToString("D2")]);
+                        csv.WriteRecords(zipDatasByZipTop2[i.ToString("D2")]);
                     }
                 }
                 //XMLシリアライズによる書き込み
                 using (var sw = new System.IO.StreamWriter(filePathW + "\\" + i.ToString("D2") + ".xml"))
                 {
                     //書き込みリストシリアライズ
-                    write_serializer.Serialize(sw, _siczipns[i.ToString("D2")]);
+                    write_serializer.Serialize(sw, zipDatasByZipTop2[i.ToString("D2")]);
                 }
             }
 
